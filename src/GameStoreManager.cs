@@ -94,6 +94,8 @@ public class GameStoreManager : MonoBehaviour
                 GameAnalytics.NewResourceEvent(GAResourceFlowType.Sink, "Coin", 7000f, "HammerHead", "1");
 
                 GameConstants.buyHammerHead();
+                GameConstants.addCoins(-sharkPrice[count]);
+                CoinsCount.text = GameConstants.getMoney().ToString();
                 BuyButton.SetActive(false);
                 lockBG.SetActive(false);
                 hammerPrice.SetActive(false);
