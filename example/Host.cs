@@ -32,7 +32,8 @@ public static class Host
 		Engine.Frame();
 	}
 
-	public static GameObject Find(string name) { return Engine.SceneObjects.FirstOrDefault(g => g.name == name); }
+	/// <summary>The object of that name, active or not; an active one first (a prefab's copy is kept under an inactive holder).</summary>
+	public static GameObject Find(string name) { return Engine.SceneObjects.Where(g => g.name == name).OrderBy(g => !g.activeInHierarchy).FirstOrDefault(); }
 
 	/// <summary>Runs one command line; false when the program ends.</summary>
 	public static bool Do(string line)

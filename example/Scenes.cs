@@ -19,6 +19,7 @@ public static class Scenes
 	{
 		var go = new GameObject(name) { tag = tag };
 		if (parent != null) go.transform.SetParent(parent.transform);
+		if (parent != null) go.transform.localPosition = new Vector3();
 		if (position != null) go.transform.position = position.Value;
 		go.SetActive(active);
 		return go;
@@ -34,7 +35,7 @@ public static class Scenes
 	static T With<T>(this GameObject go) where T : Component { return go.AddComponent<T>(); }
 
 	/// <summary>Gives each still-empty public field of a UI, sound or object type a new object named after its owner and field
-	/// (a GameObject one inactive, with a Button when the field names a button).</summary>
+	/// (a GameObject one inactive, unless the field names a button: then active, with a Button).</summary>
 	static void Fill(MonoBehaviour owner, params string[] skip)
 	{
 		foreach (var f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
@@ -43,7 +44,7 @@ public static class Scenes
 			string name = owner.gameObject.name + "." + f.Name;
 			if (f.FieldType == typeof(GameObject))
 			{
-				var go = Obj(name, active: false);
+				var go = Obj(name, active: f.Name.Contains("Button"));
 				if (f.Name.Contains("Button")) go.AddComponent<Button>();
 				f.SetValue(owner, go);
 			}
