@@ -15,10 +15,7 @@ public class AndroidStoreManager
 
 public static class MoPubManager
 {
-	public class RewardedVideoData
-	{
-		public string adUnitId;
-	}
+	public class RewardedVideoData { }
 
 	public static event Action<string> onRewardedVideoLoadedEvent;
 	public static event Action<string> onRewardedVideoFailedEvent;
@@ -26,7 +23,7 @@ public static class MoPubManager
 
 	internal static void Loaded(string adUnitId) { onRewardedVideoLoadedEvent?.Invoke(adUnitId); }
 	internal static void Failed(string error) { onRewardedVideoFailedEvent?.Invoke(error); }
-	internal static void Rewarded(string adUnitId) { onRewardedVideoReceivedRewardEvent?.Invoke(new RewardedVideoData { adUnitId = adUnitId }); }
+	internal static void Rewarded() { onRewardedVideoReceivedRewardEvent?.Invoke(new RewardedVideoData()); }
 }
 
 /// <summary>A requested video is ready to show once; showing it rewards, showing one never requested fails.</summary>
@@ -49,7 +46,7 @@ public static class MoPubAds
 		if (ready.Remove(adUnitId))
 		{
 			Console.WriteLine("rewarded video: shown " + adUnitId + ", reward given");
-			MoPubManager.Rewarded(adUnitId);
+			MoPubManager.Rewarded();
 		}
 		else
 		{
