@@ -13,7 +13,6 @@ public static class Host
 
 	public static void Main()
 	{
-		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		Start();
 		string line;
 		while ((line = Console.ReadLine()) != null)
