@@ -7,7 +7,7 @@ public class MenuTests : Play
 	[Fact]
 	public void FreshInstallMissionsManagerWritesFirstRunDefaults()
 	{
-		Run("wait 0.04");
+		Run("wait 0.1");
 		Assert.Equal(250, GameConstants.getMoney());
 		Assert.Equal(5, GameConstants.GetTotalFish());
 	}
@@ -56,17 +56,22 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void BothPlayButtonsShowLoadingAndLoadGameplay()
+	public void PlayLoadsAtOnceAndLoadTheLevelFillsTheBarFirst()
 	{
-		Run("wait 0.1");
-		foreach (var method in new[] { "directGamePlay", "LoadTheLevel" })
-		{
-			Run("click Menu " + method);
-			Assert.True(Active("LoadingPanel"));
-			Run("wait 0.1");
-			Assert.Equal("Underwater_Shark", Scene());
-			Run("click GameManager Home", "wait 0.1");
-		}
+		Run("wait 0.1", "click Menu directGamePlay");
+		Assert.True(Active("LoadingPanel"));
+		Run("wait 0.02");
+		Assert.Equal("Underwater_Shark", Scene());
+		Run("click GameManager Home", "wait 0.1", "click Menu LoadTheLevel");
+		Assert.True(Active("LoadingPanel"));
+		var bar = Find("LoadingBar").GetComponent<UnityEngine.UI.Slider>();
+		Run("wait 0.02");
+		Assert.Equal(0.3f, bar.value, 3);
+		Run("wait 0.04");
+		Assert.Equal(0.9f, bar.value, 3);
+		Assert.Equal("GameMenu", Scene());
+		Run("wait 0.02");
+		Assert.Equal("Underwater_Shark", Scene());
 	}
 
 	[Fact]

@@ -50,6 +50,12 @@ namespace UnityEngine
 			down.Clear();
 			down.UnionWith(pressed);
 			pressed.Clear();
+			if (pendingScene == null && pendingOperation != null)
+			{
+				// An async load takes a few frames while the old scene runs on; progress holds at 0.9 until the switch.
+				if (pendingOperation.progress < 0.9f) pendingOperation.progress = Math.Min(0.9f, pendingOperation.progress + 0.3f);
+				else pendingScene = pendingOperation.scene;
+			}
 			if (pendingScene != null) Load();
 			realTime += FrameTime;
 			scaledTime += FrameTime * Time.timeScale;
@@ -141,8 +147,12 @@ namespace UnityEngine
 			pendingScene = null;
 			try { SceneManager.sceneLoaded?.Invoke(SceneManager.GetActiveScene(), LoadSceneMode.Single); }
 			finally { loading = false; }
-			if (pendingOperation != null) pendingOperation.isDone = true;
-			pendingOperation = null;
+			if (pendingOperation != null && pendingOperation.scene == activeScene)
+			{
+				pendingOperation.isDone = true;
+				pendingOperation.progress = 1;
+				pendingOperation = null;
+			}
 		}
 
 		public static void PressKey(KeyCode key) { pressed.Add(key); }
@@ -279,8 +289,9 @@ namespace UnityEngine
 
 	public class AsyncOperation
 	{
+		internal string scene;
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1 : 0; } }
+		public float progress { get; internal set; }
 	}
 }
 
@@ -293,7 +304,7 @@ namespace UnityEngine.SceneManagement
 		public string name { get; internal set; }
 	}
 
-	/// <summary>A load takes effect at the next frame: the old scene's objects go and sceneLoaded lets the host build the new one.</summary>
+	/// <summary>A load takes effect at the next frame, an async one a few frames later: the old scene's objects go and sceneLoaded lets the host build the new one.</summary>
 	public static class SceneManager
 	{
 		public static Action<Scene, LoadSceneMode> sceneLoaded;
@@ -302,8 +313,7 @@ namespace UnityEngine.SceneManagement
 		public static void LoadScene(string sceneName) { Engine.pendingScene = sceneName; }
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{
-			LoadScene(sceneName);
-			return Engine.pendingOperation = new AsyncOperation();
+			return Engine.pendingOperation = new AsyncOperation { scene = sceneName };
 		}
 	}
 }
