@@ -82,6 +82,14 @@ public static class Host
 		if (go.GetComponent<Image>() != null) s.Append(" fill=" + go.GetComponent<Image>().fillAmount.ToString("0.###"));
 		if (go.GetComponent<Button>() != null) s.Append(" interactable=" + go.GetComponent<Button>().interactable.ToString().ToLower());
 		if (go.GetComponent<Slider>() != null) s.Append(" value=" + go.GetComponent<Slider>().value);
+		var off = go.GetComponents<Behaviour>().Where(b => !b.enabled).Select(b => b.GetType().Name).ToArray();
+		if (off.Length > 0) s.Append(" off=" + string.Join(",", off));
+		if (go.GetComponents<AudioSource>().Any(a => a.isPlaying)) s.Append(" playing");
+		if (go.GetComponent<CanvasRenderer>() != null) s.Append(" alpha=" + go.GetComponent<CanvasRenderer>().GetAlpha().ToString("0.##"));
+		var scale = go.transform.localScale;
+		if (scale.x != 1 || scale.y != 1 || scale.z != 1) s.Append(" scale=" + scale);
+		var flock = go.GetComponent<FlockController>();
+		if (flock != null) s.Append(" minSpeed=" + flock._minSpeed + " maxSpeed=" + flock._maxSpeed + " children=" + go.transform.childCount);
 		return s.Append(" pos=" + go.transform.position).ToString();
 	}
 }

@@ -35,13 +35,14 @@ public static class Scenes
 	static T With<T>(this GameObject go) where T : Component { return go.AddComponent<T>(); }
 
 	/// <summary>Gives each still-empty public field of a UI, sound or object type a new object named after its owner and field
+	/// (the missions screen's after MissionScreen, apart from the manager's on the same object)
 	/// (a GameObject one inactive, unless the field names a button: then active, with a Button).</summary>
 	static void Fill(MonoBehaviour owner, params string[] skip)
 	{
 		foreach (var f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
 			if (skip.Contains(f.Name) || (f.GetValue(owner) as UnityEngine.Object) != null) continue;
-			string name = owner.gameObject.name + "." + f.Name;
+			string name = (owner is MissionDataReceiver ? "MissionScreen" : owner.gameObject.name) + "." + f.Name;
 			if (f.FieldType == typeof(GameObject))
 			{
 				var go = Obj(name, active: f.Name.Contains("Button"));
@@ -211,10 +212,10 @@ public static class Scenes
 		below.waterFx = waterFx;
 		Obj("Bubbles", tag: "UnderwaterParticles");
 
-		var fish = Flock("FishFlock", "SmallFish", new Vector3(0, 0, 10), "Fish1", "Fish2", "Fish3");
+		var fish = Flock("FishFlock", "SmallFish", new Vector3(0, 0, 10), Obj("Fish", prefabs), "Fish1", "Fish2", "Fish3");
 		spawner.NimoFishFlock = new[] { fish.gameObject };
-		spawner.TurtleFlock = new[] { Flock("TurtleFlock", "Turtle", new Vector3(10, 0, 0), "Turtle1", "Turtle2").gameObject };
-		spawner.TunaFlock = new[] { Flock("TunaFlock", "TunaFish", new Vector3(-10, 0, 0), "Tuna1", "Tuna2").gameObject };
+		spawner.TurtleFlock = new[] { Flock("TurtleFlock", "Turtle", new Vector3(10, 0, 0), Obj("Turtle", prefabs), "Turtle1", "Turtle2").gameObject };
+		spawner.TunaFlock = new[] { Flock("TunaFlock", "TunaFish", new Vector3(-10, 0, 0), Obj("Tuna", prefabs), "Tuna1", "Tuna2").gameObject };
 		var scare = Obj("ScareZone", position: new Vector3(0, 300, 30));
 		scare.With<Collider>();
 		scare.With<SharkScare>().flockScare = fish;
@@ -232,7 +233,6 @@ public static class Scenes
 		enemySpawner.SharkToSpawn = enemy;
 		enemySpawner.SharkPoints = new[] { Obj("RightPoint", position: new Vector3(60, 300, 0)), Obj("LeftPoint", position: new Vector3(-60, 300, 0)) };
 		enemySpawner.paths = new[] { Obj("RightPath").With<PathManager>(), Obj("LeftPath").With<PathManager>() };
-		Boat(null, new Vector3(100, 331, 0));
 
 		var music = Obj("Music").With<SoundManager>();
 		music.gameOver = losePanel;
@@ -254,18 +254,23 @@ public static class Scenes
 		return point;
 	}
 
-	/// <summary>A flock whose prey sit 10, 15 and 20 units from the mouth's target, along the offset's direction.</summary>
-	static FlockController Flock(string name, string tag, Vector3 direction, params string[] prey)
+	/// <summary>A flock whose prey sit 10, 15 and 20 units from the mouth's target, along the offset's direction;
+	/// the prefab, made like them, is the child that the flock adds when it has fewer than its amount.</summary>
+	static FlockController Flock(string name, string tag, Vector3 direction, GameObject prefab, params string[] prey)
 	{
 		var target = new Vector3(0, 300, 6);
 		var flock = Obj(name, position: target + direction);
-		for (int i = 0; i < prey.Length; i++)
+		for (int i = 0; i <= prey.Length; i++)
 		{
-			var child = Obj(prey[i], flock, tag, position: target + direction * (1 + 0.5f * i));
+			var child = i == prey.Length ? prefab : Obj(prey[i], flock, tag, position: target + direction * (1 + 0.5f * i));
+			child.tag = tag;
 			child.With<FlockChild>();
 			child.With<Collider>();
 		}
-		return flock.With<FlockController>();
+		var controller = flock.With<FlockController>();
+		controller._childAmount = prey.Length;
+		controller.childPrefab = prefab;
+		return controller;
 	}
 
 	static GameObject Diver(GameObject parent, Vector3 position)

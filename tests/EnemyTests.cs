@@ -164,12 +164,8 @@ public class EnemyTests : Play
 	public void CameraLockSwapsTheCameraOnEachTap()
 	{
 		Game();
-		var cameraLock = Find("CameraLock");
-		Run("click GameManager CameraLock_Unlock");
-		Assert.False(cameraLock.GetComponent<FollowTargetCamera>().enabled);
-		Assert.True(cameraLock.GetComponent<EVP.VehicleCameraController>().enabled);
-		Run("click GameManager CameraLock_Unlock");
-		Assert.True(cameraLock.GetComponent<FollowTargetCamera>().enabled);
-		Assert.False(cameraLock.GetComponent<EVP.VehicleCameraController>().enabled);
+		Assert.StartsWith("CameraLock active off=VehicleCameraController pos=", Run("show CameraLock"));
+		Assert.StartsWith("CameraLock active off=FollowTargetCamera pos=", Run("click GameManager CameraLock_Unlock", "show CameraLock"));
+		Assert.StartsWith("CameraLock active off=VehicleCameraController pos=", Run("click GameManager CameraLock_Unlock", "show CameraLock"));
 	}
 }

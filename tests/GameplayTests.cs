@@ -112,8 +112,9 @@ public class GameplayTests : Play
 	{
 		Game();
 		int saved = GameConstants.getMoney();
-		Run("hit Boat BlueShark", "hit Boat BlueShark");
-		Assert.False(Find("Boat").GetComponent<Rigidbody>().isKinematic);
+		SpawnBoat();
+		Run("hit Boat(Clone) BlueShark", "hit Boat(Clone) BlueShark");
+		Assert.False(Find("Boat(Clone)").GetComponent<Rigidbody>().isKinematic);
 		Assert.True(Active("BoatSplash"));
 		Assert.Equal(250, Label);
 		Assert.Equal(saved + 250, GameConstants.getMoney());
@@ -131,7 +132,8 @@ public class GameplayTests : Play
 	public void GameOverBanksTheRun()
 	{
 		Game();
-		Run("hit Boat BlueShark");
+		SpawnBoat();
+		Run("hit Boat(Clone) BlueShark");
 		int saved = GameConstants.getMoney();
 		var printed = Run("click BlueSharkMouth GameOver");
 		Assert.True(Find("BlueSharkBody").GetComponent<Animator>().GetBool("Death"));

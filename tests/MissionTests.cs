@@ -21,6 +21,8 @@ public class MissionTests : Play
 		Host.Start();
 		Run("wait 1.2");
 		Assert.Equal("2/5", Text("Missions.fishesEatenTxt"));
+		Run("wait 0.2");
+		Assert.Equal("2/5", Text("MissionScreen.fishesEatenTxt"));
 		Assert.Equal(1, GameConstants.GetFishMissionDone());
 	}
 
@@ -28,7 +30,8 @@ public class MissionTests : Play
 	public void ProgressCountsAndAReachedGoalFreezesWithOnePopup()
 	{
 		Game();
-		Run("hit Boat BlueShark", "wait 1");
+		SpawnBoat();
+		Run("hit Boat(Clone) BlueShark", "wait 1");
 		Assert.Equal("1/3", Text("Missions.boatsEatenTxt"));
 		Assert.Equal("Destroy 3 Fishing Boats", Text("Missions.boatsMissionTxt"));
 		Assert.Equal(1 / 3f, Fill("Missions.sliderBoatsEaten"), 3);
@@ -75,7 +78,8 @@ public class MissionTests : Play
 	public void MissionScreenMirrorsTheManagerEachSecond()
 	{
 		Game();
-		Run("touch BlueSharkMouth Fish1", "hit Boat BlueShark", "wait 2.3");
+		SpawnBoat();
+		Run("touch BlueSharkMouth Fish1", "hit Boat(Clone) BlueShark", "wait 2.3");
 		var missions = Find("Missions");
 		var manager = missions.GetComponent<MissionsManager>();
 		var screen = missions.GetComponent<MissionDataReceiver>();
@@ -94,7 +98,8 @@ public class MissionTests : Play
 	public void QuittingSavesCoinsMissionsAndTheTutorialFlag()
 	{
 		Game(false);
-		Run("hit Boat BlueShark", "wait 1", "quit");
+		SpawnBoat();
+		Run("hit Boat(Clone) BlueShark", "wait 1", "quit");
 		var saved = File.ReadAllText("PlayerPrefs.txt");
 		foreach (var pref in new[] { "Coins=500", "BoatsDestroyed=1", "TotalBoats=3", "isTutorialDone=1" })
 			Assert.Contains(pref, saved);

@@ -45,6 +45,25 @@ public abstract class Play
 	protected static bool Active(string name) { return Find(name).activeInHierarchy; }
 	protected static string Scene() { return SceneManager.GetActiveScene().name; }
 
+	/// <summary>Seeds the engine's random numbers so that SpawnManager's next roll of 0..114 falls in [low, high).</summary>
+	protected static void NextRoll(int low, int high)
+	{
+		for (int seed = 0; ; seed++)
+		{
+			UnityEngine.Random.seed = seed;
+			int roll = UnityEngine.Random.Range(0, 115);
+			if (roll >= low && roll < high) { UnityEngine.Random.seed = seed; return; }
+		}
+	}
+
+	/// <summary>The spawner's boat, on a roll seeded onto the boat's share, started by a frame.</summary>
+	protected static void SpawnBoat()
+	{
+		NextRoll(90, 115);
+		Find("GameManager").GetComponent<SpawnManager>().spawnBoat();
+		Run("wait 0.02");
+	}
+
 	/// <summary>Into gameplay from the menu; with tutorialDone, as on a later play.</summary>
 	protected static string Game(bool tutorialDone = true)
 	{

@@ -4,17 +4,6 @@ using Xunit;
 
 public class WorldTests : Play
 {
-	/// <summary>Seeds the engine's random numbers so that SpawnManager's next roll of 0..114 falls in [low, high).</summary>
-	static void NextRoll(int low, int high)
-	{
-		for (int seed = 0; ; seed++)
-		{
-			Random.seed = seed;
-			int roll = Random.Range(0, 115);
-			if (roll >= low && roll < high) { Random.seed = seed; return; }
-		}
-	}
-
 	[Fact]
 	public void DiverAndBoatSpawnOnlyOnTheirRollAndWhileNoneIsPresent()
 	{
@@ -33,13 +22,13 @@ public class WorldTests : Play
 		Assert.Equal(Find("DiverPoint").transform.position.z, diver.transform.position.z);
 		Assert.NotNull(diver.transform.FindChild("Harpoon").GetComponent<ScubaHunter>());
 
-		Object.Destroy(Find("Boat"));
 		NextRoll(0, 90);
 		spawner.spawnBoat();
 		Assert.Empty(GameObject.FindGameObjectsWithTag("boat"));
-		NextRoll(90, 115);
-		spawner.spawnBoat();
+		SpawnBoat();
+		SpawnBoat();
 		Assert.Single(GameObject.FindGameObjectsWithTag("boat"));
+		Assert.Equal(Find("BoatPoint").transform.position.x, Find("Boat(Clone)").transform.position.x);
 	}
 
 	[Fact]
@@ -56,10 +45,14 @@ public class WorldTests : Play
 		var turtles = Find("TurtleFlock").GetComponent<FlockController>();
 		Run("move BlueShark 0 300 1000", "wait 1");
 		Assert.Equal(0, fish._childAmount);
-		Assert.Equal(5, turtles._childAmount);
+		Assert.Equal(2, turtles._childAmount);
 		Run("wait 3");
-		Assert.Equal(5, fish._childAmount);
-		Assert.Equal(5, turtles._childAmount);
+		Assert.Equal(5, fish.transform.childCount);
+		Run("wait 1");
+		Assert.Equal(0, turtles._childAmount);
+		Run("move BlueShark 0 300 0", "wait 1", "touch BlueSharkMouth Fish(Clone)", "wait 2");
+		Assert.Equal(4, fish.transform.childCount);
+		Assert.Equal(1, MissionsManager.FishEaten);
 	}
 
 	[Fact]
@@ -109,6 +102,8 @@ public class WorldTests : Play
 		Assert.True(tutorial.isTutorialPlaying);
 		Assert.False(Active("HealthBar") || Active("HungerText"));
 		Assert.True(Active("Tutorial.moveMsg"));
+		Run("touch EatPoint BlueShark");
+		Assert.True(tutorial.isTutorialPlaying && Active("Tutorial.moveMsg"));
 		Run("wait 5", "touch SwimPoint BlueShark");
 		Assert.False(Active("Tutorial.moveMsg") || Active("SwimPoint"));
 		Assert.True(Active("UpPoint") && Active("Tutorial.upDownMsg"));

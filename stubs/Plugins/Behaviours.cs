@@ -1,4 +1,4 @@
-// Stand-ins for asset-store behaviours (flight controller, camera effects, flocking, path mover, joystick, cameras, PlayMaker, LeanTween): the members the game calls, with no renderer or motion of their own.
+// Stand-ins for asset-store behaviours (flight controller, camera effects, flocking, path mover, joystick, cameras, PlayMaker, LeanTween): the members the game calls, with no renderer or motion of their own; a flock keeps its number of children.
 using UnityEngine;
 
 public class HelicopterController : MonoBehaviour { }
@@ -18,6 +18,17 @@ public class FlockController : MonoBehaviour
 	public float _minSpeed = 6;
 	public float _maxSpeed = 10;
 	public int _childAmount = 5;
+	public GameObject childPrefab;
+	int filledTo;
+
+	/// <summary>Keeps _childAmount children: each time the amount is set anew, adds copies of the child prefab at the flock's place up to it.</summary>
+	void Update()
+	{
+		if (_childAmount == filledTo) return;
+		while (childPrefab != null && transform.childCount < _childAmount)
+			Instantiate(childPrefab, transform.position, transform.rotation).transform.SetParent(transform);
+		filledTo = _childAmount;
+	}
 }
 
 public class FlockChild : MonoBehaviour { }

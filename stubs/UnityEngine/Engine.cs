@@ -160,6 +160,7 @@ namespace UnityEngine
 		/// <summary>A trigger contact begins: OnTriggerEnter now, OnTriggerStay each physics step until Leave or a destroy.</summary>
 		public static void Touch(GameObject self, Collider other)
 		{
+			if (!self.activeInHierarchy) return;
 			self.SendMessage("OnTriggerEnter", other);
 			contacts.Add((self, other));
 		}
