@@ -255,7 +255,7 @@ public static class Scenes
 	}
 
 	/// <summary>A flock whose prey sit 10, 15 and 20 units from the mouth's target, along the offset's direction;
-	/// the prefab, made like them, is the child that the flock adds when it has fewer than its amount.</summary>
+	/// the prefab, made like them, is the child that the flock adds up to its amount when that is set anew.</summary>
 	static FlockController Flock(string name, string tag, Vector3 direction, GameObject prefab, params string[] prey)
 	{
 		var target = new Vector3(0, 300, 6);
