@@ -116,6 +116,7 @@ public class GameplayTests : Play
 		Run("hit Boat(Clone) BlueShark", "hit Boat(Clone) BlueShark");
 		Assert.False(Find("Boat(Clone)").GetComponent<Rigidbody>().isKinematic);
 		Assert.True(Active("BoatSplash"));
+		Assert.Equal(Find("Boat(Clone)").transform.position, Find("BoatSplash").transform.position);
 		Assert.Equal(250, Label);
 		Assert.Equal(saved + 250, GameConstants.getMoney());
 		Assert.Equal(1, MissionsManager.BoatsDestroyed);
