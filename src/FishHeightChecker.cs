@@ -70,7 +70,7 @@ public class FishHeightChecker : MonoBehaviour
 		else if(transform.localPosition.y < 331)
         {
             GetComponent<HelicopterController>().enabled = true;
-            insideWater = true;
+            BelowWaterDetector.insideWater = true;
             for (int j = 0; j < underwaterParticles.Length; j++)
             {
                 underwaterParticles[j].SetActive(true);

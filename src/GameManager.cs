@@ -270,8 +270,8 @@ public class GameManager : MonoBehaviour
         AndroidStoreManager.GetInstance().ShowBanner();
 
 
-        // Shown only when the count is exactly 3, then reset so counting starts over.
-        if (PlayerPrefs.GetInt("PlayedTimes") == 3)
+        // Shown once the count reaches 3, then reset so counting starts over.
+        if (PlayerPrefs.GetInt("PlayedTimes") >= 3)
         {
             rateUsPanel.SetActive(true);
             PlayerPrefs.SetInt("PlayedTimes", 0);

@@ -53,9 +53,11 @@ public class HealthScript : MonoBehaviour
         if(Hslider.GetComponent<Image>().fillAmount == 0 && lose.activeSelf)
         {
             TotalCoins.text = string.Empty + EcoManger.getTotalCoinsCount();
-            isDead = true;
             GetComponent<HelicopterController>().enabled = false;
             GetComponent<Rigidbody>().isKinematic = false;
+            // The ad and analytics go once a death; reviveHealth clears isDead.
+            if (isDead) return;
+            isDead = true;
 
             AndroidStoreManager.GetInstance().ShowGamePlayAd();
             // TotalCoins.text was just set from an int, so the parse round-trips.

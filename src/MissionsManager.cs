@@ -607,10 +607,12 @@ public class MissionsManager : MonoBehaviour {
 		GameConstants.addCoins (GameConstants.GetTotalMinutesMissionCoins ());
 		//second do all stuff
 		GameConstants.IncMinMission ();
-		// Re-arms the timer mission before SecondsSurvived is reset. UpdateTimerUI then resumes
-		// writing SecondsSurvived from its own accumulator, sec.
+		// Re-arms the timer mission and its popup, and restarts the count: UpdateTimerUI then
+		// resumes writing SecondsSurvived from its own accumulator, sec, from 0.
 		PlayerPrefs.SetInt ("CanIncMin", 1);
 		SecondsSurvived = 0;
+		sec = 0;
+		isMinPlayed = false;
 		initCoinsForMinutesMission = (GameConstants.GetMinMissionDone () -1) * onMinutesMissionMultiCoin + onMinutesMissionCompleteCoin;
 		GameConstants.MinutesMissionCoins (initCoinsForMinutesMission);
 		CollectButtonMinutesTxt.text = "" + initCoinsForMinutesMission;

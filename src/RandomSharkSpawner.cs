@@ -11,9 +11,9 @@ public class RandomSharkSpawner : MonoBehaviour {
 	void Start () {
 		
 		UnityEngine.Random.seed = System.DateTime.Now.Millisecond;
-		// Float range 0 to 2 truncated to int gives 0 or 1, picking a side; index 0 is the right
-		// point, 1 the left.
-		int num = (int)UnityEngine.Random.Range(0.0f, 2); //cuz of how Random.Range works with intigers, use floats
+		// The int range leaves out its maximum, so this gives 0 or 1, picking a side; index 0 is
+		// the right point, 1 the left.
+		int num = UnityEngine.Random.Range(0, 2);
 
 		SharkToSpawn.transform.position = SharkPoints[num].transform.position;
 		// The spawn point and path share the index, so SharkPoints and paths must be the same

@@ -145,5 +145,9 @@ public class GameplayTests : Play
 		Assert.Contains("ads: show gameplay ad", printed);
 		Assert.Contains("analytics: resource Source 250 Coin Gold/1", printed);
 		Assert.Contains("analytics: progression Complete World1/Stage1/LevelProgress score 500", printed);
+		Find("HealthBar").GetComponent<Image>().fillAmount = 0;
+		printed = Run("wait 0.2");
+		Assert.Equal(1, printed.Split("ads: show gameplay ad").Length - 1);
+		Assert.True(HealthScript.isDead);
 	}
 }

@@ -64,6 +64,9 @@ public class MissionTests : Play
 		Assert.False(Find("Missions.CollectButtonFish").GetComponent<Button>().interactable);
 		Run("wait 1");
 		Assert.Equal("0/10", Text("Missions.fishesEatenTxt"));
+		GameConstants.SetTotalMinutes(3);
+		Run("wait 1", "click GameManager completeMissionOk", "click Missions CollectMinutesMission", "wait 2");
+		Assert.Equal("1/45", Text("Missions.minutesPlayedTxt"));
 
 		PlayerPrefs.SetInt("CanIncScuba", 1);
 		Run("click GameManager Home", "wait 1.1");

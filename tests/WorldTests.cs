@@ -64,12 +64,12 @@ public class WorldTests : Play
 		Run("move BlueShark 0 340 0", "wait 0.1");
 		Assert.False(player.GetComponent<HelicopterController>().enabled);
 		Assert.Equal(-140, Physics.gravity.y);
-		Assert.False(Active("Bubbles"));
+		Assert.False(Active("Bubbles") || BelowWaterDetector.insideWater);
 		Assert.True(sound.enabled && sound.isPlaying);
 		Run("move BlueShark 0 325 0", "wait 0.1");
 		Assert.True(player.GetComponent<HelicopterController>().enabled);
 		Assert.Equal(-9.81f, Physics.gravity.y);
-		Assert.True(Active("Bubbles") && Active("WaterFx"));
+		Assert.True(Active("Bubbles") && Active("WaterFx") && BelowWaterDetector.insideWater);
 		Run("move BlueShark 0 300 0", "wait 1.5");
 		Assert.False(Active("WaterFx"));
 		Assert.False(sound.enabled);
